@@ -15,6 +15,7 @@ public class FPS_Player_Health : MonoBehaviour {
 			return;
 		Health -= Health_Dec_Step;
 		Health_Bar.fillAmount = Health / 100f;
+		Debug.Log ("Character health " + Health);
 		if (Health <= 0)
 			game_Controller.Character_Death ();
 	}

@@ -397,10 +397,11 @@ namespace UnityEngine {
 
 		public void Play () {
 			isPlaying = true;
+			Debug.Log ("AudioSource: " + gameObject.name + " plays");
 		}
 
 		public void PlayOneShot (AudioClip clip) {
-			Debug.Log ("AudioSource: " + clip.name);
+			Debug.Log ("AudioSource: " + gameObject.name + " plays " + clip.name);
 		}
 	}
 
