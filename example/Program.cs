@@ -118,7 +118,6 @@ public static class Program {
 	public static void Run (string command) {
 		string[] words = command.Split (' ', 2);
 		string arg = words.Length > 1 ? words [1] : "";
-		MethodInfo method = typeof (GameController).GetMethod (words [0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 		switch (words [0]) {
 		case "":
 			return;
@@ -148,6 +147,7 @@ public static class Program {
 			game.SwitchControl_Btn.GetComponent<Button> ().Click ();
 			break;
 		default:
+			MethodInfo method = typeof (GameController).GetMethod (words [0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 			if (method == null) {
 				Console.WriteLine ("unknown command: " + command);
 				return;
