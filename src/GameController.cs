@@ -477,9 +477,9 @@ public class GameController : MonoBehaviour
         ThirdpersonPlayer_.GetComponent<Animator>().SetTrigger("die");
         HideAllControls();
 
-        // This needs both a clip and an AudioSource on All_Levels. Otherwise the death plays
+        // This needs a clip, All_Levels and an AudioSource on it. Otherwise the death plays
         // silently, and the failure sequence still runs.
-        if (deathSound && All_Levels.GetComponent<AudioSource>())
+        if (deathSound && All_Levels && All_Levels.GetComponent<AudioSource>())
         {
             All_Levels.GetComponent<AudioSource>().PlayOneShot(deathSound);
         }

@@ -97,7 +97,7 @@ public class Rendom_NevMesh : MonoBehaviour
         // frame, starts no second coroutine. Damage lands at most once per second.
         Bool_For_Courotine = false;
         yield return new WaitForSeconds(1f);
-        if (Fps_Player.activeInHierarchy)
+        if (player_ == Fps_Player && Fps_Player.activeInHierarchy)
         {
             player_.GetComponent<FPSPlayer>().ApplyDamage(Player_Health_Dec_Val, gameObject.transform, true);
         }

@@ -76,6 +76,19 @@ public class GuardTests {
 	}
 
 	[Fact]
+	public void Guard_kills_the_character_with_no_FPS_player_nor_levels_manager_assigned () {
+		Mission (1);
+		guard.Fps_Player = null;
+		game.All_Levels = null;
+		Run ("enter Player", "wait 5", "shoot", "wait 1.2");
+		Assert.Equal (90f, Program.character_Health.Health);
+		Run ("wait 14");
+		Assert.True (game.FailDialogue.activeSelf);
+		Run ("wait 2");
+		Assert.Equal ("LevelComplet", Scene ());
+	}
+
+	[Fact]
 	public void A_mode_switch_turns_the_attack_on_the_FPS_player () {
 		Guard_At_The_Player ();
 		Run ("shoot", "SwitchControls", "wait 3");
