@@ -67,13 +67,14 @@ public class Levels_Objectives : MonoBehaviour {
 		levels_manager = GetComponentInParent<SurvivalLevelsManager> ();
 		if(GetComponent<Levels_Objectives> ())
 		level_Objective_Script = GetComponent<Levels_Objectives>();
-		// The subscription is added in Start but removed in OnDisable, so an objective that is
-		// re-enabled after being disabled does not subscribe again unless Start runs again.
-		SurvivalLevelsManager.ObjectiveType_Name_Event += Update_ObjectiveInfo;
 		My_Targets ();
 
 
 
+	}
+	// Added in OnEnable and removed in OnDisable, so an objective that is re-enabled tracks again.
+	void OnEnable(){
+		SurvivalLevelsManager.ObjectiveType_Name_Event += Update_ObjectiveInfo;
 	}
 	void OnDisable(){
 		SurvivalLevelsManager.ObjectiveType_Name_Event -= Update_ObjectiveInfo;
@@ -330,10 +331,10 @@ public class Levels_Objectives : MonoBehaviour {
 														}
 														else{
 															// With no next objective set, meeting every goal
-															// completes the level, and each further event that
-															// still meets every goal calls LevelCompleted again
-															// while this object stays active.
+															// completes the level once: this handler leaves
+															// the event, so further kills do not call it again.
 															game_Controller.LevelCompleted();
+															SurvivalLevelsManager.ObjectiveType_Name_Event -= Update_ObjectiveInfo;
 															Debug.Log ("achieved");	
 														}
 													}

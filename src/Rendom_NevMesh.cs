@@ -20,18 +20,24 @@ public class Rendom_NevMesh : MonoBehaviour
         GotoNextPoint();
         self_Health = GetComponent<Health_Bar_Decreas>();
         Update_Player_Info("chrt");
+    }
+    void OnEnable()
+    {
         GameController.Player_Updated_Info += Update_Player_Info;
     }
     void OnDisable()
     {
-        // Unsubscribe from the static event so it stops calling a disabled guard.
+        // Unsubscribe from the static event so it stops calling a disabled guard. Disabling also
+        // ends a pending damage coroutine, so the next attack may start one again.
         GameController.Player_Updated_Info -= Update_Player_Info;
+        Bool_For_Courotine = true;
     }
     void Update()
     {
-        if (current_status && agent.isActiveAndEnabled)
+        if (current_status)
         {
-            if (agent.remainingDistance < 0.1f)
+            // The agent is still off when patrol resumes straight after an attack.
+            if (!agent.isActiveAndEnabled || agent.remainingDistance < 0.1f)
             {
                 GotoNextPoint();
             }

@@ -13,8 +13,9 @@ using System.Runtime.ExceptionServices;
 namespace UnityEngine {
 
 	/// <summary>
-	/// The frame loop, stand-in only. Frame runs one frame: pending Awakes (all before any Start),
-	/// pending Starts, Update on active enabled behaviours, agents move, then coroutines resume.
+	/// The frame loop, stand-in only. Frame runs one frame: pending Awakes, each with its OnEnable
+	/// (all before any Start), pending Starts, Update on active enabled behaviours, agents move,
+	/// then coroutines resume.
 	/// </summary>
 	public static class Engine {
 		/// <summary>Builds a scene by name when SceneManager loads it; a scene not here loads empty.</summary>
@@ -38,6 +39,8 @@ namespace UnityEngine {
 					if (!b.awoken && b.gameObject.activeInHierarchy) {
 						b.awoken = again = true;
 						Send (b, "Awake");
+						if (b.enabled)
+							Send (b, "OnEnable");
 					}
 				if (again)
 					continue;
@@ -98,6 +101,16 @@ namespace UnityEngine {
 			foreach (Transform child in o.transform.children.ToArray ())
 				if (child.gameObject.activeSelf)
 					Disable (child.gameObject);
+		}
+
+		/// <summary>Calls OnEnable on an object that has just come active, if it has awoken.</summary>
+		internal static void Enable (GameObject o) {
+			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().ToArray ())
+				if (b.awoken && b.enabled)
+					Send (b, "OnEnable");
+			foreach (Transform child in o.transform.children.ToArray ())
+				if (child.gameObject.activeSelf)
+					Enable (child.gameObject);
 		}
 
 		internal static void LoadScene (string name) {
@@ -162,6 +175,8 @@ namespace UnityEngine {
 			activeSelf = value;
 			if (was && !activeInHierarchy)
 				Engine.Disable (this);
+			if (!was && activeInHierarchy)
+				Engine.Enable (this);
 		}
 
 		public void SendMessage (string methodName, object value) {
