@@ -190,9 +190,11 @@ public class GameController : MonoBehaviour
         // sets the scale back to 1.
         Time.timeScale = 0;
         PauseDialogue.SetActive(true);
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("showChap");
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jo.Call("showChap");
+        }
     }
     public void HideAllControls()
     {
@@ -212,9 +214,11 @@ public class GameController : MonoBehaviour
         FailDialogue.transform.GetChild(2).GetComponent<Text>().text = "        你的任务失败了!!!";
         StartCoroutine(Delay());
         Level_End = true;
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("showChap");
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jo.Call("showChap");
+        }
     }
 
     public void LevelFailedWater()
@@ -235,9 +239,11 @@ public class GameController : MonoBehaviour
         // Timing runs 2 s before the controls are hidden, 2 s more before the dialogue appears,
         // then 3 s before the scene loads. That is 7 s in total.
         StartCoroutine(LevelCompleteDelay());
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("showBanner");
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jo.Call("showBanner");
+        }
     }
     IEnumerator LevelCompleteDelay()
     {

@@ -379,8 +379,8 @@ namespace UnityEngine {
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 	}
 
-	/// <summary>No Java here: a call only logs itself.</summary>
-	public class AndroidJavaObject {
+	/// <summary>No Java here: a call only logs itself, and Dispose has nothing to release.</summary>
+	public class AndroidJavaObject : IDisposable {
 		readonly string className;
 
 		public AndroidJavaObject (string className) {
@@ -393,6 +393,9 @@ namespace UnityEngine {
 
 		public void Call (string methodName) {
 			Debug.Log ("Android: " + className + "." + methodName + "()");
+		}
+
+		public void Dispose () {
 		}
 	}
 
