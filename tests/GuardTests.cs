@@ -77,10 +77,10 @@ public class GuardTests {
 
 	[Fact]
 	public void Guard_kills_the_character_with_no_FPS_player_nor_levels_manager_assigned () {
-		Mission (1);
+		Guard_At_The_Player ();
 		guard.Fps_Player = null;
 		game.All_Levels = null;
-		Run ("enter Player", "wait 5", "shoot", "wait 1.2");
+		Run ("shoot", "wait 1.2");
 		Assert.Equal (90f, Program.character_Health.Health);
 		Run ("wait 14");
 		Assert.True (game.FailDialogue.activeSelf);
