@@ -41,39 +41,7 @@ public class GameController : MonoBehaviour
     public static bool Level_End;
 
     public delegate void Player_Info(string info);
-    static Player_Info cb;
-
-    /// <summary>
-    /// Add and remove use a lock-free compare-and-swap loop. If another thread replaces cb between
-    /// the read and the swap, CompareExchange returns the newer value, which no longer matches
-    /// lb_Players, so the combine or remove is retried against it. Without the loop, a concurrent
-    /// subscriber could be silently lost.
-    /// </summary>
-    public static event Player_Info Player_Updated_Info
-    {
-        add
-        {
-            Player_Info lb_Players;
-            Player_Info tmp_ = cb;
-            do
-            {
-                lb_Players = tmp_;
-                Player_Info combination_ = (Player_Info)System.Delegate.Combine(lb_Players, value);
-                tmp_ = System.Threading.Interlocked.CompareExchange<Player_Info>(ref cb, combination_, lb_Players);
-            } while (tmp_ != lb_Players);
-        }
-        remove
-        {
-            Player_Info lb_Players;
-            Player_Info tmp_ = cb;
-            do
-            {
-                lb_Players = tmp_;
-                Player_Info combination_ = (Player_Info)System.Delegate.Remove(lb_Players, value);
-                tmp_ = System.Threading.Interlocked.CompareExchange<Player_Info>(ref cb, combination_, lb_Players);
-            } while (tmp_ != lb_Players);
-        }
-    }
+    public static event Player_Info Player_Updated_Info;
 
     void Awake()
     {
@@ -356,13 +324,13 @@ public class GameController : MonoBehaviour
             Is_Character_Or_FPs = false;
             mini_map.UpdatePlayer_Transform("chrt");
             SwitchControl_Btn.sprite = Gun_Image;
-            // Only listeners that subscribed through Player_Updated_Info get "chrt" or "fps". cb
-            // is checked against null because invoking a delegate with no subscribers would throw.
-            if (cb != null)
+            // Only listeners that subscribed to Player_Updated_Info get "chrt" or "fps". It is
+            // checked against null because invoking a delegate with no subscribers would throw.
+            if (Player_Updated_Info != null)
             {
-                cb("chrt");
+                Player_Updated_Info("chrt");
             }
-            Debug.Log("info" + cb);
+            Debug.Log("info" + Player_Updated_Info);
             if (Cross_Hair_Obj)
                 Cross_Hair_Obj.SetActive(false);
         }
@@ -386,14 +354,14 @@ public class GameController : MonoBehaviour
             Is_Character_Or_FPs = true;
             mini_map.UpdatePlayer_Transform("fps");
             SwitchControl_Btn.sprite = Character_Image;
-            if (cb != null)
+            if (Player_Updated_Info != null)
             {
-                cb("fps");
+                Player_Updated_Info("fps");
             }
             if (Cross_Hair_Obj)
                 Cross_Hair_Obj.SetActive(true);
 
-            Debug.Log("info" + cb);
+            Debug.Log("info" + Player_Updated_Info);
 
 
         }
