@@ -22,7 +22,7 @@ public class GameController : MonoBehaviour
     public GameObject ThirdpersonPlayer_;
     public GameObject Fps_Main;
     public GameObject[] fps_pos, jeep_pos;
-    public UnityEngine.UI.Image SwitchControl_Btn;
+    public Image SwitchControl_Btn;
     Button SwitchControl_Btn_Btn;
     public Sprite Gun_Image, Character_Image;
     public GameObject JeepMini_Map;
@@ -170,7 +170,7 @@ public class GameController : MonoBehaviour
         GeneralCanvas.SetActive(false);
         // Character_Objects must hold at least four entries. Index 3 is hidden here and in
         // TimesUp, and index 2 is used in SwitchControls.
-        Character_Objects[3].gameObject.SetActive(false);
+        Character_Objects[3].SetActive(false);
     }
     public void LevelFailed()
     {
@@ -238,7 +238,7 @@ public class GameController : MonoBehaviour
     {
         MAinCanvas.SetActive(false);
         GeneralCanvas.SetActive(false);
-        Character_Objects[3].gameObject.SetActive(false);
+        Character_Objects[3].SetActive(false);
         FailDialogue.SetActive(true);
         FailDialogue.transform.GetChild(2).GetComponent<Text>().text = "         时间到了       ";
         Level_End = true;
@@ -252,7 +252,7 @@ public class GameController : MonoBehaviour
         // Child 1 of the dialogue is hidden for this message, which closes itself after 3 s
         // through Delay_for_Message.
         ObjectiveDialogue.transform.GetChild(1).gameObject.SetActive(false);
-        (ObjectiveDialogue.transform.GetChild(0).transform.GetChild(1)).GetComponent<Text>().text = "-> 驾驶救护车前往医院!!!";
+        ObjectiveDialogue.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "-> 驾驶救护车前往医院!!!";
         StartCoroutine(Delay_for_Message());
     }
 

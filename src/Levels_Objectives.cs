@@ -407,7 +407,7 @@ public class Levels_Objectives : MonoBehaviour {
 		// harm.
 		foreach (GameObject childs in ExtraActivity_H_Canvas) {
 			if (childs != null) {
-				childs.gameObject.SetActive (true);
+				childs.SetActive (true);
 			}
 		}
         levels_manager.game_Controller.Tutorial_Or_Objective_Dialogue();

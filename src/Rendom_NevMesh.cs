@@ -55,7 +55,7 @@ public class Rendom_NevMesh : MonoBehaviour
             }
 
         }
-        float dist = Vector3.Distance(player_.gameObject.transform.position, gameObject.transform.position);
+        float dist = Vector3.Distance(player_.transform.position, gameObject.transform.position);
         // Outside 20 units, or while movement is false, the guard returns to patrolling.
         if (dist < 20f && movement)
         {
