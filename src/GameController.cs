@@ -307,9 +307,9 @@ public class GameController : MonoBehaviour
         {
             // The transform copy runs once per element. If Fps_Objects is empty, the character is
             // not moved to the FPS player's position.
-            foreach (GameObject tm_ in Fps_Objects)
+            foreach (GameObject fps_Object in Fps_Objects)
             {
-                tm_.SetActive(false);
+                fps_Object.SetActive(false);
                 ThirdpersonPlayer_.transform.position = Fps_Player.transform.position;
                 ThirdpersonPlayer_.transform.rotation = Fps_Player.transform.rotation;
                 Character_Objects[2].transform.localEulerAngles = ThirdpersonPlayer_.transform.localEulerAngles;
@@ -336,14 +336,14 @@ public class GameController : MonoBehaviour
         }
         else if (!Is_Character_Or_FPs)
         {
-            foreach (GameObject tm_ in Fps_Objects)
+            foreach (GameObject fps_Object in Fps_Objects)
             {
                 // The copy happens before the objects are activated, so the FPS player appears
                 // where the character stood.
                 Fps_Player.transform.position = ThirdpersonPlayer_.transform.position;
                 Fps_Player.transform.rotation = ThirdpersonPlayer_.transform.rotation;
                 Fps_Player.transform.localEulerAngles = ThirdpersonPlayer_.transform.localEulerAngles;
-                tm_.SetActive(true);
+                fps_Object.SetActive(true);
             }
 
             foreach (GameObject item in Character_Objects)
